@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Linq;
 using PELTANIX.RulesEngine;
 
 namespace Example
@@ -37,11 +38,30 @@ namespace Example
             Show("RegExRule ^\\d{5}$", "12345", regEx.Validate("12345", regEx.Expression, regEx.ErrorMessage));
             Show("RegExRule ^\\d{5}$", "12a45", regEx.Validate("12a45", regEx.Expression, regEx.ErrorMessage));
             Show("RegExRule ^\\d{5}$", "", regEx.Validate("", regEx.Expression, regEx.ErrorMessage));
+
+            // This program's own assembly, Example.dll, is the plug-in; its class Checks holds the check.
+            CustomAssemblyRule plugIn = new CustomAssemblyRule();
+            XElement checks = XElement.Parse("<Assembly><Name>Example</Name><ClassName>Checks</ClassName><MethodName>IsEven</MethodName><Path></Path><NameSpace>Example</NameSpace></Assembly>");
+            Show("CustomAssemblyRule Example.Checks.IsEven", "4", plugIn.Validate("Example", "Checks", "IsEven", new object[] { 4 }));
+            Show("CustomAssemblyRule Example.Checks.IsEven", "3", plugIn.Validate("Example", "Checks", "IsEven", new object[] { 3 }));
+            Show("CustomAssemblyRule from XML", "4", plugIn.Validate(checks, new object[] { 4 }));
+            Show("CustomAssemblyRule from XML", "3", plugIn.Validate(checks, new object[] { 3 }));
         }
 
         private static void Show(string rule, string value, bool result)
         {
             Console.WriteLine(rule + " \"" + value + "\": " + result);
+        }
+    }
+
+    /// <summary>
+    /// The plug-in class that CustomAssemblyRule finds in this program's assembly.
+    /// </summary>
+    public class Checks
+    {
+        public bool IsEven(int n)
+        {
+            return n % 2 == 0;
         }
     }
 }

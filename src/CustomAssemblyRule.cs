@@ -25,10 +25,8 @@ namespace PELTANIX.RulesEngine
             int tempCount = 0;
             try
             {
-                // CodeBase is a URI; taking its directory and stripping "file:\" yields a plain
-                // folder path, and the library must be named after assemblyName with a ".dll"
-                // suffix.
-                System.Reflection.Assembly assembly = Assembly.LoadFrom(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Replace(@"file:\", "") + @"\" + assemblyName + ".dll");
+                // The library is the file assemblyName + ".dll" in this assembly's own folder.
+                System.Reflection.Assembly assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), assemblyName + ".dll"));
 
                 if (assembly != null)
                 {
@@ -62,9 +60,7 @@ namespace PELTANIX.RulesEngine
 
                 if (oResult != null)
                 {
-                    // The plug-in's result is inverted here: a plug-in returning true makes this
-                    // overload return false.
-                    return !Convert.ToBoolean(oResult);
+                    return Convert.ToBoolean(oResult);
                 }
             }
             catch (Exception ex)
@@ -99,18 +95,18 @@ namespace PELTANIX.RulesEngine
             try
             {
                 CustomAssemblyInfo assemblyInfo = GetAssemblyInfo(xeAssembly);
-                var path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Replace(@"file:\", "");
+                var path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
                 if (!string.IsNullOrEmpty(assemblyInfo.Path))
                 {
                     // A non-empty Path element names a subfolder under this assembly's folder.
-                    path = @"" + path + @"\" + @"" + assemblyInfo.Path;                  
+                    path = Path.Combine(path, assemblyInfo.Path);
                 }
                 
                 // A missing library file is not an error; the rule then passes.
-                if (File.Exists(path+@"\"+assemblyInfo.AssemblyName+".dll"))
+                if (File.Exists(Path.Combine(path, assemblyInfo.AssemblyName + ".dll")))
                 {
-                    System.Reflection.Assembly assembly = Assembly.LoadFrom(path + @"\" + @"" + assemblyInfo.AssemblyName + ".dll");
+                    System.Reflection.Assembly assembly = Assembly.LoadFrom(Path.Combine(path, assemblyInfo.AssemblyName + ".dll"));
                     if (assembly != null)
                     {
                         Type type = assembly.GetType(assemblyInfo.AssemblyName + @"." + assemblyInfo.ClassName);
@@ -132,7 +128,6 @@ namespace PELTANIX.RulesEngine
                     }
                     if (oResult != null)
                     {
-                        // Unlike the string overload, true from the plug-in means valid here.
                         return Convert.ToBoolean(oResult);
                     }
                 }

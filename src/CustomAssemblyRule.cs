@@ -135,9 +135,9 @@ namespace PELTANIX.RulesEngine
             }
             catch (Exception)
             {
-                // Any failure, including a bad XML description or a missing method, is swallowed
-                // and reported as valid.
-                return true;
+                // Any failure, including a bad XML description or a missing method, is reported
+                // as invalid.
+                return false;
             }
             finally
             {

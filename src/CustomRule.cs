@@ -66,10 +66,9 @@ namespace PELTANIX.RulesEngine
         /// </summary>
         public bool Validate(string value, string CompareValue, string ErrorMessage)
         {
-            // Fails when both are empty, or when value is non-empty and equals the compare value
-            // exactly (ordinal, case-sensitive). A null CompareValue with a non-empty value
-            // passes.
-            if (string.IsNullOrEmpty(value) && string.IsNullOrEmpty(CompareValue))
+            // Fails when value is empty, or when it equals the compare value exactly (ordinal,
+            // case-sensitive). A null CompareValue with a non-empty value passes.
+            if (string.IsNullOrEmpty(value))
                 return false;
             if (!string.IsNullOrEmpty(value) && CompareValue != string.Empty && value.Equals(CompareValue))
                 return false;

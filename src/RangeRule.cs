@@ -109,9 +109,8 @@ namespace PELTANIX.RulesEngine
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    // Non-numeric text or a value outside Int16 range throws rather than returning
-                    // false.
-                    if (Convert.ToInt16(value) < Convert.ToInt16(MinLength) || Convert.ToInt16(value) > Convert.ToInt16(MaxLength))
+                    // Non-numeric text or a value outside Int16 range fails.
+                    if (!short.TryParse(value, out short number) || number < Convert.ToInt16(MinLength) || number > Convert.ToInt16(MaxLength))
                         return false;
                 }
 
@@ -120,7 +119,7 @@ namespace PELTANIX.RulesEngine
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (Convert.ToInt32(value) < Convert.ToInt32(MinLength) || Convert.ToInt32(value) > Convert.ToInt32(MaxLength))
+                    if (!int.TryParse(value, out int number) || number < Convert.ToInt32(MinLength) || number > Convert.ToInt32(MaxLength))
                         return false;
                 }
 
@@ -129,7 +128,7 @@ namespace PELTANIX.RulesEngine
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (Convert.ToInt64(value) < Convert.ToInt64(MinLength) || Convert.ToInt64(value) > Convert.ToInt64(MaxLength))
+                    if (!long.TryParse(value, out long number) || number < Convert.ToInt64(MinLength) || number > Convert.ToInt64(MaxLength))
                         return false;
                 }
 
@@ -140,7 +139,7 @@ namespace PELTANIX.RulesEngine
                 {
                     // Bounds are parsed as en-US dates (e.g. "12/31/2020"), but value uses the
                     // current culture, so both must agree on the format.
-                    if (Convert.ToDateTime(value) < Convert.ToDateTime(MinLength, new CultureInfo("en-US")) || Convert.ToDateTime(value) > Convert.ToDateTime(MaxLength, new CultureInfo("en-US")))
+                    if (!DateTime.TryParse(value, out DateTime date) || date < Convert.ToDateTime(MinLength, new CultureInfo("en-US")) || date > Convert.ToDateTime(MaxLength, new CultureInfo("en-US")))
                         return false;
                 }
 

@@ -81,9 +81,9 @@ namespace PELTANIX.RulesEngine
         /// </summary>
         public bool Validate(string value, string CompareValue, string ErrorMessage)
         {
-            // Fails when both are empty, or when a non-empty value exactly equals the compare
-            // value, so CompareValue can name a placeholder that counts as no entry.
-            if (string.IsNullOrEmpty(value) && string.IsNullOrEmpty(CompareValue))
+            // Fails when value is empty, or when it exactly equals the compare value, so
+            // CompareValue can name a placeholder that counts as no entry.
+            if (string.IsNullOrEmpty(value))
                 return false;
             if (!string.IsNullOrEmpty(value) && CompareValue != string.Empty && value.Equals(CompareValue))
                 return false;

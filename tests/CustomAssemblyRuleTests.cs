@@ -33,11 +33,14 @@ namespace RulesEngine.Tests
         }
 
         [Fact]
-        public void Validate_ByXml_AnswersWhatThePlugInAnswers()
+        public void Validate_ByXml_AnswersWhatThePlugInAnswers_FailsWhenTheMethodIsMissing()
         {
             CustomAssemblyRule rule = new CustomAssemblyRule();
             Assert.True(rule.Validate(Describe("RulesEngine.Tests", ""), new object[] { 4 }));
             Assert.False(rule.Validate(Describe("RulesEngine.Tests", ""), new object[] { 3 }));
+            XElement noMethod = Describe("RulesEngine.Tests", "");
+            noMethod.Element("MethodName").Value = "NoSuchMethod";
+            Assert.False(rule.Validate(noMethod, new object[] { 4 }));
         }
 
         [Fact]

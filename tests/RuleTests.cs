@@ -14,6 +14,7 @@ namespace RulesEngine.Tests
             Assert.False(rule.Validate("", rule.ErrorMessage));
             Assert.True(rule.Validate("Red", rule.CompareValue, rule.ErrorMessage));
             Assert.False(rule.Validate("Select", rule.CompareValue, rule.ErrorMessage));
+            Assert.False(rule.Validate("", rule.CompareValue, rule.ErrorMessage));
         }
 
         [Fact]
@@ -24,6 +25,7 @@ namespace RulesEngine.Tests
             Assert.False(rule.Validate(null, rule.ErrorMessage));
             Assert.True(rule.Validate("Red", rule.CompareValue, rule.ErrorMessage));
             Assert.False(rule.Validate("Select", rule.CompareValue, rule.ErrorMessage));
+            Assert.False(rule.Validate("", rule.CompareValue, rule.ErrorMessage));
         }
 
         [Fact]
@@ -51,13 +53,17 @@ namespace RulesEngine.Tests
         }
 
         [Fact]
-        public void RangeRule_PassesAnEmptyValueAndAnUnknownType_FailsBelowTheMinimum()
+        public void RangeRule_PassesAnEmptyValueAndAnUnknownType_FailsBelowTheMinimumAndOnText()
         {
             RangeRule rule = new RangeRule(5, 2, "Out of range", typeof(string));
             Assert.True(rule.Validate("", 5, 2, "", typeof(int)));
             Assert.True(rule.Validate("abcdefgh", 5, 2, "", typeof(bool)));
             Assert.False(rule.Validate(" a  ", 5, 2, "", typeof(string)));
             Assert.False(rule.Validate("2019-12-31", "12/31/2020", "01/01/2020", "", typeof(DateTime)));
+            Assert.False(rule.Validate("abc", 5, 2, "", typeof(short)));
+            Assert.False(rule.Validate("abc", 5, 2, "", typeof(int)));
+            Assert.False(rule.Validate("abc", 5, 2, "", typeof(long)));
+            Assert.False(rule.Validate("abc", "12/31/2020", "01/01/2020", "", typeof(DateTime)));
         }
 
         [Fact]

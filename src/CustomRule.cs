@@ -70,7 +70,7 @@ namespace PELTANIX.RulesEngine
             // case-sensitive). A null CompareValue with a non-empty value passes.
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (!string.IsNullOrEmpty(value) && CompareValue != string.Empty && value.Equals(CompareValue))
+            if (CompareValue != string.Empty && value.Equals(CompareValue))
                 return false;
             return true;
         }

@@ -85,7 +85,7 @@ namespace PELTANIX.RulesEngine
             // CompareValue can name a placeholder that counts as no entry.
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (!string.IsNullOrEmpty(value) && CompareValue != string.Empty && value.Equals(CompareValue))
+            if (CompareValue != string.Empty && value.Equals(CompareValue))
                 return false;
             return true; 
         }

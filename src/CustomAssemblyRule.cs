@@ -20,13 +20,13 @@ namespace PELTANIX.RulesEngine
         {
             object oResult = null;
             MethodInfo methodInfo = null;
-            object oInvoke = null;
+            object instance = null;
             Type[] typeArr = null;
-            int tempCount = 0;
+            int index = 0;
             try
             {
                 // The library is the file assemblyName + ".dll" in this assembly's own folder.
-                System.Reflection.Assembly assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), assemblyName + ".dll"));
+                Assembly assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), assemblyName + ".dll"));
 
                 if (assembly != null)
                 {
@@ -42,9 +42,9 @@ namespace PELTANIX.RulesEngine
                         {
                             if (obj != null)
                             {
-                                typeArr[tempCount] = obj.GetType();
+                                typeArr[index] = obj.GetType();
                             }
-                            tempCount = tempCount + 1;
+                            index = index + 1;
                         }
 
                         // The overload is picked by the runtime types of the parameters, so a
@@ -52,9 +52,9 @@ namespace PELTANIX.RulesEngine
                         methodInfo = type.GetMethod(methodName, typeArr);
                         // The class needs a public parameterless constructor; a fresh instance is
                         // made on every call.
-                        oInvoke = type.GetConstructor(Type.EmptyTypes).Invoke(null);
+                        instance = type.GetConstructor(Type.EmptyTypes).Invoke(null);
 
-                        oResult = methodInfo.Invoke(oInvoke, parameterForTheMethod);
+                        oResult = methodInfo.Invoke(instance, parameterForTheMethod);
                     }
                 }
 
@@ -71,7 +71,7 @@ namespace PELTANIX.RulesEngine
             finally
             {
                 methodInfo = null;
-                oInvoke = null;
+                instance = null;
                 typeArr = null;
             }
             // Reached when the type is not found or the method returns null, which counts as
@@ -88,14 +88,14 @@ namespace PELTANIX.RulesEngine
         {
             object oResult = null;
             MethodInfo methodInfo = null;
-            object oInvoke = null;
+            object instance = null;
             Type[] typeArr = null;
             
-            int tempCount = 0;
+            int index = 0;
             try
             {
                 CustomAssemblyInfo assemblyInfo = GetAssemblyInfo(xeAssembly);
-                var path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                var path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
                 if (!string.IsNullOrEmpty(assemblyInfo.Path))
                 {
@@ -106,10 +106,10 @@ namespace PELTANIX.RulesEngine
                 // A missing library file is not an error; the rule then passes.
                 if (File.Exists(Path.Combine(path, assemblyInfo.AssemblyName + ".dll")))
                 {
-                    System.Reflection.Assembly assembly = Assembly.LoadFrom(Path.Combine(path, assemblyInfo.AssemblyName + ".dll"));
+                    Assembly assembly = Assembly.LoadFrom(Path.Combine(path, assemblyInfo.AssemblyName + ".dll"));
                     if (assembly != null)
                     {
-                        Type type = assembly.GetType(assemblyInfo.AssemblyName + @"." + assemblyInfo.ClassName);
+                        Type type = assembly.GetType(assemblyInfo.AssemblyName + "." + assemblyInfo.ClassName);
                         if (type != null)
                         {
                             typeArr = new Type[parameterForTheMethod.GetUpperBound(0) + 1];
@@ -117,13 +117,13 @@ namespace PELTANIX.RulesEngine
                             {
                                 if (obj != null)
                                 {
-                                    typeArr[tempCount] = obj.GetType();
+                                    typeArr[index] = obj.GetType();
                                 }
-                                tempCount = tempCount + 1;
+                                index = index + 1;
                             }
                             methodInfo = type.GetMethod(assemblyInfo.MethodName, typeArr);
-                            oInvoke = type.GetConstructor(Type.EmptyTypes).Invoke(null);
-                            oResult = methodInfo.Invoke(oInvoke, parameterForTheMethod);
+                            instance = type.GetConstructor(Type.EmptyTypes).Invoke(null);
+                            oResult = methodInfo.Invoke(instance, parameterForTheMethod);
                         }
                     }
                     if (oResult != null)
@@ -142,7 +142,7 @@ namespace PELTANIX.RulesEngine
             finally
             {
                 methodInfo = null;
-                oInvoke = null;
+                instance = null;
                 typeArr = null;
             }
             return true;
@@ -156,7 +156,7 @@ namespace PELTANIX.RulesEngine
         /// </summary>
         private CustomAssemblyInfo GetAssemblyInfo(XElement xeAssembly)
         {
-            return xeAssembly.Elements().AsEnumerable()
+            return xeAssembly.Elements()
                 .Select(x => new CustomAssemblyInfo()
                 {
                     AssemblyName = xeAssembly.Descendants(XName.Get("Name"))

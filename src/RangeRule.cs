@@ -101,7 +101,7 @@ namespace PELTANIX.RulesEngine
                 {
                     // Length is measured after trimming, so "  ab " has length 2; bounds go
                     // through Convert.ToInt16, so limits above 32767 throw.
-                    if ((value.ToString().Trim().Length < Convert.ToInt16(MinLength)) || (value.ToString().Trim().Length > Convert.ToInt16(MaxLength)))
+                    if ((value.Trim().Length < Convert.ToInt16(MinLength)) || (value.Trim().Length > Convert.ToInt16(MaxLength)))
                         return false;
                 }
             }
